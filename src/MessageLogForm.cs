@@ -522,8 +522,7 @@ public sealed partial class MessageLogForm : BaseForm
                         string source = snews;
                         if (AppState.inputState != StringDecoder.Decode(-2060336272))
                         {
-                            ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
-                            string caption = String.Format(StringDecoder.Decode(-2060349498), menuItem.Text);
+                            string caption = String.Format(StringDecoder.Decode(-2060349498), MessageGrid[rgrid, 1]);
                             Owner.ProfitView.SendMessage(StringDecoder.Decode(-2060331942), source, "watHeaderStyle19", caption, StringDecoder.Decode(-2060329385), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty);
                             Owner.ProcessMessages();
                         }
@@ -976,6 +975,7 @@ public sealed partial class MessageLogForm : BaseForm
         this.MessageGrid.TabIndex = 2;
         this.MessageGrid.MouseClick += new MouseEventHandler(this.watMain_MouseClick);
         this.MessageGrid.MouseDoubleClick += new MouseEventHandler(this.watMain_DoubleClick);
+        this.MessageGrid.KeyDown += new KeyEventHandler(this.watMain_KeyDown);
         // 
         // DetailGrid
         // 

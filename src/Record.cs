@@ -45,4 +45,33 @@ public sealed class Record
     public Record()
     {
     }
+
+    /// <summary>
+    /// Fills the fields from key/value pairs (TICKER the title, ACTIVATE_DATE the time and the date
+    /// text in Author, KPIS the url, any other field by its name in capitals), then adds the record
+    /// to RecordStore.Records.
+    /// </summary>
+    public void Store(string[,] keyValues)
+    {
+        for (int i = 0; i < keyValues.GetLength(0); i++)
+        {
+            string value = keyValues[i, 1];
+            switch (keyValues[i, 0])
+            {
+                case "TICKER": Title = value; break;
+                case "ACTIVATE_DATE": Author = value.Trim(); DateTime.TryParse(value, out Timestamp); break;
+                case "KPIS": Url = value; break;
+                case "SOURCE": Source = value; break;
+                case "SUMMARY": Summary = value; break;
+                case "TAGS": Tags = value; break;
+                case "CATEGORY": Category = value; break;
+                case "STATUS": Status = value; break;
+                case "OWNER": Owner = value; break;
+                case "NOTES": Notes = value; break;
+                case "LOCATION": Location = value; break;
+                case "REFERENCE": Reference = value; break;
+            }
+        }
+        RecordStore.Records.Add(this);
+    }
 }

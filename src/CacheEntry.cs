@@ -1,0 +1,6 @@
+/// <summary>
+/// Entry of AppState.pageEntries.
+/// </summary>
+public sealed class CacheEntry
+{
+}
