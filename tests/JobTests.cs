@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+public class JobTests
+{
+    private static void Pump(Func<bool> done)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!done() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+    }
+
+    private static string Detail(string report, int priority)
+    {
+        string body = "TICKER<>ABC\nACTIVATE_DATE<>2026-12-24 10:15\nREPORT<>" + report + "\ns-2060332994<>a\ns-2060333012<>b\nKPIS<>1|2\nSUMMARY<>s-2060331107\nNOTE<>hello";
+        return "m|" + Convert.ToBase64String(Encoding.UTF8.GetBytes("[" + body + "]")) + "|" + priority;
+    }
+
+    [Fact]
+    public void ServerMessagesReachTheLogAndADoubleClickOrderReachesTheServer()
+    {
+        TradingServer server = new TradingServer(0);
+        server.Start();
+        Vtrade.Properties.Settings.Default.ProfitServerPort = server.Port;
+        AppState.lookupRules["ABC"] = new LookupRule { Title = "t", Caption = "Site" };
+        RecordStore.Records.Clear();
+        MainForm main = new MainForm();
+        main.Show();
+        Pump(() => main.MessageLog != null && main.MessageLog.Visible);
+        string parts = string.Join("\t", Enumerable.Range(0, 18).Select(i => i == 16 ? "s-2060351074" : i.ToString()));
+        Thread.Sleep(500);
+        server.Push("3\tHeader");
+        server.Push("2\t\tx\tABC|y");
+        server.Push("1\t" + Detail("Yes", 0) + "\t" + parts);
+        C1.Win.C1FlexGrid.C1FlexGrid grid = main.MessageLog.MessageGrid;
+        Pump(() => grid.Rows.Count == 3 && main.MessageLog.DetailGrid.Rows.Count > 2);
+        Assert.Equal("Header", grid[0, 1]);
+        Assert.Equal("Header", main.MessageLog.Text);
+        Assert.Equal("Connect Site ABC y", grid[1, 1]);
+        Assert.Equal("ABC", grid[1, 2]);
+        Assert.Equal("[ABC][Site]", main.MessageLog.DetailGrid[0, 0]);
+        Assert.Single(RecordStore.Records);
+        Assert.Equal("ABC", RecordStore.Records[0].Title);
+
+        main.ProfitView.SendMessage("a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k", "l");
+        main.ProcessMessages();
+        Pump(() => server.Received.Count == 1);
+        Assert.Equal("a\tb\tc\td\te\tf\tg\th\ti\tj\tk\tl", server.Received[0]);
+        main.Close();
+        server.Stop();
+    }
+
+    [Fact]
+    public void StockQuoteChangeIsLastLessPreviousCloseAndReloadOverwrites()
+    {
+        StockQuote quote = new StockQuote(new[] { "A", "101.5", "1", "2", "3", "4", "100" });
+        Assert.Equal(1.5, quote.Change, 6);
+        quote.Reload(new[] { "B", "7", "1", "2", "3", "4", "x" });
+        Assert.Equal("B", quote.Symbol);
+        Assert.Equal(7, quote.Change, 6);
+    }
+
+    [Fact]
+    public void RecordTimeComparerOrdersByTimestamp()
+    {
+        Record late = new Record { Timestamp = new DateTime(2026, 2, 1) };
+        Record early = new Record { Timestamp = new DateTime(2026, 1, 1) };
+        var list = new System.Collections.Generic.List<Record> { late, early };
+        list.Sort(new RecordTimeComparer());
+        Assert.Same(early, list[0]);
+    }
+
+    [Fact]
+    public void PromptFormOkButtonReturnsOk()
+    {
+        using (PromptForm form = new PromptForm())
+        {
+            form.Show();
+            ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+        }
+    }
+}
