@@ -49,10 +49,10 @@ public class JobTests
         Assert.Single(RecordStore.Records);
         Assert.Equal("ABC", RecordStore.Records[0].Title);
 
-        main.ProfitView.SendMessage("a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k", "l");
-        main.ProcessMessages();
+        typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, grid.Rows.MinSize + grid.Rows.MinSize / 2, 0) });
         Pump(() => server.Received.Count == 1);
-        Assert.Equal("a\tb\tc\td\te\tf\tg\th\ti\tj\tk\tl", server.Received[0]);
+        Assert.StartsWith("s-2060331942\tABC\t", server.Received[0]);
         main.Close();
         server.Stop();
     }
