@@ -53,6 +53,16 @@ public class JobTests
             .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, grid.Rows.MinSize + grid.Rows.MinSize / 2, 0) });
         Pump(() => server.Received.Count == 1);
         Assert.StartsWith("s-2060331942\tABC\t", server.Received[0]);
+        grid.Row = 1;
+        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(grid, new object[] { new KeyEventArgs(Keys.Control | Keys.C) });
+        Assert.Equal("Connect Site ABC y", Clipboard.GetText());
+        Control scroll = main.MessageLog.Controls.Find(StringDecoder.Decode(-2060332362), true)[0];
+        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(scroll, new object[] { EventArgs.Empty });
+        server.Push("3\tMore");
+        Pump(() => grid.Rows.Count == 4);
+        Assert.Equal(1, grid.Row);
         main.Close();
         server.Stop();
     }
