@@ -98,3 +98,47 @@ public class JobTests
         }
     }
 }
+
+public class BaseFormTests
+{
+    [Fact]
+    public void RestoreLayoutReadsTheSavedBoundsAndKeepsThemOnABadFile()
+    {
+        using (BaseForm form = new BaseForm())
+        {
+            string file = Application.StartupPath + StringDecoder.sw(-2060329804) + form.Name + StringDecoder.sw(-2060329819);
+            System.IO.File.WriteAllText(file, "10,20,300,200\n");
+            form.RestoreLayout();
+            Assert.Equal(new System.Drawing.Rectangle(10, 20, 300, 200), form.Bounds);
+            System.IO.File.WriteAllText(file, "bad\n");
+            form.RestoreLayout();
+            Assert.Equal(new System.Drawing.Rectangle(10, 20, 300, 200), form.Bounds);
+        }
+    }
+}
+
+public class LookupAndDialogTests
+{
+    [Fact]
+    public void LookupSiteReadsOnlyCommittedRules()
+    {
+        AppState.lookupRules["K1"] = new LookupRule { Title = "T", Caption = "C" };
+        AppState.pendingRules["K2"] = new LookupRule { Title = "P", Caption = "P" };
+        string title, caption;
+        new MainForm().LookupSite("K1", out title, out caption);
+        Assert.Equal("T/C", title + "/" + caption);
+        new MainForm().LookupSite("K2", out title, out caption);
+        Assert.Equal("/", title + "/" + caption);
+    }
+
+    [Fact]
+    public void ReportFormOkButtonReturnsOk()
+    {
+        using (ReportForm form = new ReportForm())
+        {
+            form.Show();
+            ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+        }
+    }
+}
