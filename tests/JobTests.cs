@@ -17,7 +17,7 @@ public class JobTests
         }
     }
 
-    private static string Detail(string report, int priority)
+    internal static string Detail(string report, int priority)
     {
         string body = "TICKER<>ABC\nACTIVATE_DATE<>2026-12-24 10:15\nREPORT<>" + report + "\ns-2060332994<>a\ns-2060333012<>b\nKPIS<>1|2\nSUMMARY<>s-2060331107\nNOTE<>hello";
         return "m|" + Convert.ToBase64String(Encoding.UTF8.GetBytes("[" + body + "]")) + "|" + priority;
@@ -140,5 +140,24 @@ public class LookupAndDialogTests
             ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
             Assert.Equal(DialogResult.OK, form.DialogResult);
         }
+    }
+}
+
+public class DetailGridTests
+{
+    [Fact]
+    public void FillMessageGridSkipsABadMessageAndQueuesAPriorityTicker()
+    {
+        string home = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+        MessageLogForm log = new MessageLogForm(new MainForm());
+        Environment.CurrentDirectory = home;
+        log.FillMessageGrid("m|not base64|9");
+        Assert.Equal(2, log.DetailGrid.Rows.Count);
+        MainForm.CurrentUser.Clear();
+        log.FillMessageGrid(JobTests.Detail("No", 0));
+        Assert.Empty(MainForm.CurrentUser);
+        log.FillMessageGrid(JobTests.Detail("No", 5));
+        Assert.Equal(new[] { "ABC", "2026-12-24 10:15" }, MainForm.CurrentUser.Dequeue());
     }
 }
