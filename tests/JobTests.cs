@@ -7,7 +7,7 @@ using Xunit;
 
 public class JobTests
 {
-    private static void Pump(Func<bool> done)
+    internal static void Pump(Func<bool> done)
     {
         DateTime end = DateTime.Now.AddSeconds(10);
         while (!done() && DateTime.Now < end)
@@ -17,10 +17,33 @@ public class JobTests
         }
     }
 
-    internal static string Detail(string report, int priority)
+    internal static string Detail(string report, int priority, string kpis = "1|2", string extra = "")
     {
-        string body = "TICKER<>ABC\nACTIVATE_DATE<>2026-12-24 10:15\nREPORT<>" + report + "\ns-2060332994<>a\ns-2060333012<>b\nKPIS<>1|2\nSUMMARY<>s-2060331107\nNOTE<>hello";
+        string body = "TICKER<>ABC\nACTIVATE_DATE<>2026-12-24 10:15\nREPORT<>" + report + "\ns-2060332994<>a\ns-2060333012<>b\nKPIS<>" + kpis + "\nSUMMARY<>s-2060331107\nNOTE<>hello" + extra;
         return "m|" + Convert.ToBase64String(Encoding.UTF8.GetBytes("[" + body + "]")) + "|" + priority;
+    }
+
+    /// <summary>Calls a control's protected On... event method, as a user's click or key would.</summary>
+    internal static void Raise(Control control, string method, EventArgs e)
+    {
+        typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
+    }
+
+    /// <summary>A shown log window; made in a fresh folder, as each one opens the day's TTSLNews file.</summary>
+    internal static MessageLogForm NewLog(MainForm owner)
+    {
+        string home = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+        MessageLogForm log = new MessageLogForm(owner);
+        Environment.CurrentDirectory = home;
+        log.Show();
+        System.IO.File.Delete("Vtrade.log");
+        return log;
+    }
+
+    internal static MouseEventArgs At(MouseButtons button, int x, int y)
+    {
+        return new MouseEventArgs(button, button == MouseButtons.Left ? 2 : 1, x, y, 0);
     }
 
     [Fact]
@@ -49,17 +72,14 @@ public class JobTests
         Assert.Single(RecordStore.Records);
         Assert.Equal("ABC", RecordStore.Records[0].Title);
 
-        typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, grid.Rows.MinSize + grid.Rows.MinSize / 2, 0) });
+        Raise(grid, "OnMouseDoubleClick", At(MouseButtons.Left, 10, grid.Rows.MinSize * 3 / 2));
         Pump(() => server.Received.Count == 1);
         Assert.StartsWith("s-2060331942\tABC\t", server.Received[0]);
         grid.Row = 1;
-        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .Invoke(grid, new object[] { new KeyEventArgs(Keys.Control | Keys.C) });
+        Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
         Assert.Equal("Connect Site ABC y", Clipboard.GetText());
         Control scroll = main.MessageLog.Controls.Find(StringDecoder.Decode(-2060332362), true)[0];
-        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .Invoke(scroll, new object[] { EventArgs.Empty });
+        Raise(scroll, "OnClick", EventArgs.Empty);
         server.Push("3\tMore");
         Pump(() => grid.Rows.Count == 4);
         Assert.Equal(1, grid.Row);
@@ -115,6 +135,30 @@ public class BaseFormTests
             Assert.Equal(new System.Drawing.Rectangle(10, 20, 300, 200), form.Bounds);
         }
     }
+
+    [Fact]
+    public void OnFirstRunClosingHidesTheWindowAndEscapeHidesItToo()
+    {
+        using (BaseForm form = new BaseForm())
+        {
+            try
+            {
+                AppState.isFirstRun = true;
+                form.Show();
+                form.Close();
+                Assert.False(form.IsDisposed || form.Visible);
+                AppState.isFirstRun = false;
+                form.Show();
+                object[] args = { new Message(), Keys.Escape };
+                Assert.True((bool)typeof(BaseForm).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, args));
+                Assert.False(form.Visible);
+            }
+            finally
+            {
+                AppState.isFirstRun = false;
+            }
+        }
+    }
 }
 
 public class LookupAndDialogTests
@@ -148,10 +192,7 @@ public class DetailGridTests
     [Fact]
     public void FillMessageGridSkipsABadMessageAndQueuesAPriorityTicker()
     {
-        string home = Environment.CurrentDirectory;
-        Environment.CurrentDirectory = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-        MessageLogForm log = new MessageLogForm(new MainForm());
-        Environment.CurrentDirectory = home;
+        MessageLogForm log = JobTests.NewLog(new MainForm());
         log.FillMessageGrid("m|not base64|9");
         Assert.Equal(2, log.DetailGrid.Rows.Count);
         MainForm.CurrentUser.Clear();
@@ -159,5 +200,116 @@ public class DetailGridTests
         Assert.Empty(MainForm.CurrentUser);
         log.FillMessageGrid(JobTests.Detail("No", 5));
         Assert.Equal(new[] { "ABC", "2026-12-24 10:15" }, MainForm.CurrentUser.Dequeue());
+        log.Close();
+    }
+
+    [Fact]
+    public void ADesessionReportAddsItsNewsRow()
+    {
+        MessageLogForm log = JobTests.NewLog(new MainForm());
+        log.FillMessageGrid(JobTests.Detail("[DC]x", 0, "1|2", "\ns-2060332843<>v\nDESK_CODE<>d\nCOALITION<>c\nST<>1\nRT<>2"));
+        string news = "TTS_NEWSs-2060362272CURRENT DESESSION - [v]] ->[d] [ST:1] [RT:2]";
+        Assert.Contains(news, Enumerable.Range(0, log.DetailGrid.Rows.Count).Select(r => log.DetailGrid[r, 0]));
+        log.Close();
+    }
+
+    [Fact]
+    public void AClickOnALinkCellOnlyStartsAPathAndLogsAFailedStart()
+    {
+        MessageLogForm log = JobTests.NewLog(new MainForm());
+        JobTests.Raise(log.DetailsTab, "OnClick", EventArgs.Empty);
+        log.FillMessageGrid(JobTests.Detail("No", 0, "x/s-2060369406|s-2060369406"));
+        C1.Win.C1FlexGrid.C1FlexGrid grid = log.DetailGrid;
+        int x = grid.Cols[0].Width + grid.Cols[1].Width;
+        JobTests.Raise(grid, "OnMouseClick", JobTests.At(MouseButtons.Left, x + grid.Cols[2].Width + 2, 3));
+        Assert.False(System.IO.File.Exists("Vtrade.log"));
+        JobTests.Raise(grid, "OnMouseClick", JobTests.At(MouseButtons.Left, x + 2, 3));
+        Assert.Contains("[s-2060369319]", System.IO.File.ReadAllText("Vtrade.log"));
+        log.Close();
+    }
+
+    [Fact]
+    public void TheTreeTabListsReportRecordsByCategoryAndDate()
+    {
+        RecordStore.Records.Clear();
+        MessageLogForm log = JobTests.NewLog(new MainForm());
+        log.FillMessageGrid(JobTests.Detail("Yes", 0));
+        JobTests.Raise(log.TreeTab, "OnClick", EventArgs.Empty);
+        TreeView tree = (TreeView)log.Controls.Find("s-2060368115", true)[0];
+        tree.SelectedNode = tree.Nodes["s-2060369094"].Nodes["s-2060331107"].Nodes["2026-12-24 10:15"];
+        Assert.Equal(1, log.CategoryGrid.Rows.Count);
+        Assert.Equal("ABC", log.CategoryGrid[0, 0]);
+        Assert.Equal("2", log.CategoryGrid[0, 3]);
+        log.Close();
+    }
+}
+
+public class MessageRuleTests
+{
+    [Fact]
+    public void StatusRowsFollowTheCapsAndScrollSettings()
+    {
+        MessageLogForm log = JobTests.NewLog(new MainForm());
+        try
+        {
+            Vtrade.Properties.Settings.Default.MessageShowCaps = false;
+            log.EnqueueMessage(new PacketMessage { Kind = 2, Parts = new[] { "", "K|x" } });
+            log.EnqueueMessage(new PacketMessage { Kind = 3, Text = "Head" });
+            JobTests.Pump(() => log.MessageGrid.Rows.Count == 1);
+            Assert.Equal("Head", log.MessageGrid[0, 1]);
+            Vtrade.Properties.Settings.Default.MessageShowCaps = true;
+            Vtrade.Properties.Settings.Default.MessageScrollup = true;
+            log.EnqueueMessage(new PacketMessage { Kind = 2, Parts = new[] { "s-2060351662", " K |x" } });
+            JobTests.Pump(() => log.MessageGrid.Rows.Count == 2);
+            Assert.Equal("DCURRENT DESESSION  K x", log.MessageGrid[0, 1]);
+        }
+        finally
+        {
+            Vtrade.Properties.Settings.Default.MessageScrollup = false;
+            log.Close();
+        }
+    }
+
+    [Fact]
+    public void OrdersFollowTheUserStateAndCategoryRulesAndWaitForTheServer()
+    {
+        TradingServer server = new TradingServer(0);
+        server.Start();
+        int port = server.Port;
+        server.Stop();
+        Vtrade.Properties.Settings.Default.ProfitServerPort = port;
+        MessageLogForm log = JobTests.NewLog(new MainForm());
+        C1.Win.C1FlexGrid.C1FlexGrid grid = log.MessageGrid;
+        log.EnqueueMessage(new PacketMessage { Kind = 3, Text = "Head" });
+        log.EnqueueMessage(new PacketMessage { Kind = 1, Text = "", Parts = Enumerable.Range(0, 18).Select(i => i == 16 ? "s-2060325637" : i.ToString()).ToArray() });
+        log.EnqueueMessage(new PacketMessage { Kind = 2, Parts = new[] { "", "ABC|y" } });
+        JobTests.Pump(() => grid.Rows.Count == 3);
+        int row1 = grid.Rows.MinSize * 3 / 2, row2 = grid.Rows.MinSize * 5 / 2;
+        try
+        {
+            AppState.userName = "support";
+            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row2));
+            AppState.userName = null;
+            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row1));
+            AppState.inputState = "s-2060336272";
+            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row2));
+            Assert.False(System.IO.File.Exists("Vtrade.log"));
+            AppState.inputState = string.Empty;
+            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row2));
+            Assert.Contains("[ProcessMessages]", System.IO.File.ReadAllText("Vtrade.log"));
+            server = new TradingServer(port);
+            server.Start();
+            JobTests.Raise(grid, "OnMouseClick", JobTests.At(MouseButtons.Right, 10, row1));
+            JobTests.Pump(() => server.Received.Count == 2);
+            Assert.StartsWith("s-2060331942\tABC\t", server.Received[0]);
+            Assert.StartsWith("s-2060330717\t12\t15\ts-2060324174\ts-2060330136\t", server.Received[1]);
+        }
+        finally
+        {
+            AppState.userName = null;
+            AppState.inputState = string.Empty;
+            server.Stop();
+            log.Close();
+        }
     }
 }

@@ -89,8 +89,9 @@ public sealed class TradingServer
                 th.Start();
             }
         }
-        catch (SocketException)
+        catch (Exception)
         {
+            // Stop() closed the listener; a stopped server accepts no more clients.
         }
     }
 
