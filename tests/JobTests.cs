@@ -106,17 +106,6 @@ public class JobTests
         list.Sort(new RecordTimeComparer());
         Assert.Same(early, list[0]);
     }
-
-    [Fact]
-    public void PromptFormOkButtonReturnsOk()
-    {
-        using (PromptForm form = new PromptForm())
-        {
-            form.Show();
-            ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-        }
-    }
 }
 
 public class BaseFormTests
@@ -175,13 +164,15 @@ public class LookupAndDialogTests
         Assert.Equal("/", title + "/" + caption);
     }
 
-    [Fact]
-    public void ReportFormOkButtonReturnsOk()
+    [Theory]
+    [InlineData(typeof(PromptForm), "btnOk")]
+    [InlineData(typeof(ReportForm), "btnOK")]
+    public void DialogOkButtonReturnsOk(Type dialog, string button)
     {
-        using (ReportForm form = new ReportForm())
+        using (Form form = (Form)Activator.CreateInstance(dialog))
         {
             form.Show();
-            ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
             Assert.Equal(DialogResult.OK, form.DialogResult);
         }
     }
