@@ -76,9 +76,9 @@ public sealed partial class MessageLogForm : BaseForm
     {
         while (true)
         {
-            if (watHub.Count == 0)
+            lock (watHub)
             {
-                lock (watHub)
+                if (watHub.Count == 0)
                 {
                     Monitor.Wait(watHub);
                 }
@@ -242,7 +242,7 @@ public sealed partial class MessageLogForm : BaseForm
 
                 if (myResult["REPORT"].StartsWith("[DC]"))
                 {
-                    string dct = String.Format("CURRENT DESESSION - [{0}]] ->[{1}]", myResult[StringDecoder.Decode(-2060332843)], myResult["DESK_CODE"], myResult["COALITION"]);
+                    string dct = String.Format("CURRENT DESESSION - [{0}][{1}] ->[{2}]", myResult[StringDecoder.Decode(-2060332843)], myResult["DESK_CODE"], myResult["COALITION"]);
                     if (myResult.ContainsKey("ST") && myResult.ContainsKey("RT"))
                     {
                         dct = String.Format("{0} [ST:{1}] [RT:{2}]", dct, myResult["ST"], myResult["RT"]);
@@ -346,8 +346,9 @@ public sealed partial class MessageLogForm : BaseForm
                     MainForm.CurrentUser.Enqueue(sendit);
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                MainForm.Logger.LogWrite(@"FillMessageGrid", e.ToString());
                 return;
             }
         }
@@ -507,7 +508,7 @@ public sealed partial class MessageLogForm : BaseForm
             if (e.Button == MouseButtons.Left && AppState.userName != "support")
             {
                 HitTestInfo hit = MessageGrid.HitTest(e.X, e.Y);
-                if (hit.Row != 0)
+                if (hit.Row >= 0)
                 {
                     int rgrid = hit.Row;
                     string snews;
@@ -578,7 +579,7 @@ public sealed partial class MessageLogForm : BaseForm
             if (e.Button == MouseButtons.Right)
             {
                 HitTestInfo hit = MessageGrid.HitTest(e.X, e.Y);
-                if (hit.Row != 0)
+                if (hit.Row >= 0)
                 {
                     int rgrid = hit.Row;
                     string snews;

@@ -199,7 +199,7 @@ public class DetailGridTests
     {
         MessageLogForm log = JobTests.NewLog(new MainForm());
         log.FillMessageGrid(JobTests.Detail("[DC]x", 0, "1|2", "\ns-2060332843<>v\nDESK_CODE<>d\nCOALITION<>c\nST<>1\nRT<>2"));
-        string news = "TTS_NEWSs-2060362272CURRENT DESESSION - [v]] ->[d] [ST:1] [RT:2]";
+        string news = "TTS_NEWSs-2060362272CURRENT DESESSION - [v][d] ->[c] [ST:1] [RT:2]";
         Assert.Contains(news, Enumerable.Range(0, log.DetailGrid.Rows.Count).Select(r => log.DetailGrid[r, 0]));
         log.Close();
     }
@@ -271,22 +271,21 @@ public class MessageRuleTests
         Vtrade.Properties.Settings.Default.ProfitServerPort = port;
         MessageLogForm log = JobTests.NewLog(new MainForm());
         C1.Win.C1FlexGrid.C1FlexGrid grid = log.MessageGrid;
-        log.EnqueueMessage(new PacketMessage { Kind = 3, Text = "Head" });
-        log.EnqueueMessage(new PacketMessage { Kind = 1, Text = "", Parts = Enumerable.Range(0, 18).Select(i => i == 16 ? "s-2060325637" : i.ToString()).ToArray() });
         log.EnqueueMessage(new PacketMessage { Kind = 2, Parts = new[] { "", "ABC|y" } });
-        JobTests.Pump(() => grid.Rows.Count == 3);
-        int row1 = grid.Rows.MinSize * 3 / 2, row2 = grid.Rows.MinSize * 5 / 2;
+        log.EnqueueMessage(new PacketMessage { Kind = 1, Text = JobTests.Detail("No", 0), Parts = Enumerable.Range(0, 18).Select(i => i == 16 ? "s-2060325637" : i.ToString()).ToArray() });
+        JobTests.Pump(() => grid.Rows.Count == 2);
+        int row1 = grid.Rows.MinSize * 3 / 2, row0 = grid.Rows.MinSize / 2;
         try
         {
             AppState.userName = "support";
-            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row2));
+            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row0));
             AppState.userName = null;
             JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row1));
             AppState.inputState = "s-2060336272";
-            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row2));
+            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row0));
             Assert.False(System.IO.File.Exists("Vtrade.log"));
             AppState.inputState = string.Empty;
-            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row2));
+            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row0));
             Assert.Contains("[ProcessMessages]", System.IO.File.ReadAllText("Vtrade.log"));
             server = new TradingServer(port);
             server.Start();
