@@ -21,22 +21,19 @@ public class BaseForm : System.Windows.Forms.Form
     /// </summary>
     protected void OnFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-        bool flag = e.CloseReason == System.Windows.Forms.CloseReason.MdiFormClosing;
-        if (flag)
+        if (e.CloseReason == System.Windows.Forms.CloseReason.MdiFormClosing)
         {
             e.Cancel = true;
         }
         else
         {
-            bool flag2 = MainForm.IsFirstRun;
-            if (flag2)
+            if (MainForm.IsFirstRun)
             {
                 e.Cancel = true;
                 // Layout is saved before hiding; hiding also fires VisibleChanged, which saves
                 // again.
                 SaveLayout();
-                object obj = SyncLock;
-                lock (obj)
+                lock (SyncLock)
                 {
                     Hide();
                 }
@@ -50,18 +47,15 @@ public class BaseForm : System.Windows.Forms.Form
     /// </summary>
     protected void SaveLayout()
     {
-        bool flag = !suppressSave;
-        if (flag)
+        if (!suppressSave)
         {
             try
             {
-                object obj = SyncLock;
-                lock (obj)
+                lock (SyncLock)
                 {
                     // The folder is created first because FileStream will not create missing
                     // directories.
-                    bool flag2 = !Directory.Exists(System.Windows.Forms.Application.StartupPath + (StringDecoder.sw(-2060329852)));
-                    if (flag2)
+                    if (!Directory.Exists(System.Windows.Forms.Application.StartupPath + (StringDecoder.sw(-2060329852))))
                     {
                         Directory.CreateDirectory(Application.StartupPath + (StringDecoder.sw(-2060329852)));
                     }
@@ -88,19 +82,16 @@ public class BaseForm : System.Windows.Forms.Form
         // Blocks saving during the restore; cleared at the end even if the restore fails, because
         // every exception is caught.
         this.suppressSave = true;
-        object obj = this.SyncLock;
-        lock (obj)
+        lock (this.SyncLock)
         {
             try
             {
-                bool flag = !System.IO.Directory.Exists(System.Windows.Forms.Application.StartupPath + (StringDecoder.sw(-2060329852)));
-                if (flag)
+                if (!System.IO.Directory.Exists(System.Windows.Forms.Application.StartupPath + (StringDecoder.sw(-2060329852))))
                 {
                     System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + (StringDecoder.sw(-2060329852)));
                 }
                 string text = System.Windows.Forms.Application.StartupPath + (StringDecoder.sw(-2060329804)) + this.Name + (StringDecoder.sw(-2060329819));
-                bool flag2 = File.Exists(text);
-                if (flag2)
+                if (File.Exists(text))
                 {
                     FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read);
                     StreamReader streamReader = new StreamReader(fileStream);
@@ -128,38 +119,34 @@ public class BaseForm : System.Windows.Forms.Form
                 }
                 else
                 {
-                    bool flag4 = Name == StringDecoder.sw(-2060329782);
-                    if (flag4)
+                    if (Name == StringDecoder.sw(-2060329782))
                     {
                         // Owner must be set before the first load, or these lines throw and the
                         // catch leaves the default position.
-                        Width = (int)((double)Owner.Width * 0.7);
+                        Width = (int)(Owner.Width * 0.7);
                         Top = 0;
                         Left = 0;
-                        Height = (int)((double)Owner.Height * 0.7);
+                        Height = (int)(Owner.Height * 0.7);
                     }
-                    bool flag5 = Name == StringDecoder.sw(-2060329736);
-                    if (flag5)
+                    if (Name == StringDecoder.sw(-2060329736))
                     {
-                        Width = (int)((double)Owner.Width * 0.7);
+                        Width = (int)(Owner.Width * 0.7);
                         // Placed just below the window sized to 70% of the owner, for example
                         // Owner.Height 1000 gives Top 702.
-                        Top = (int)((double)Owner.Height * 0.7) + 2;
+                        Top = (int)(Owner.Height * 0.7) + 2;
                         Left = 0;
                     }
-                    bool flag6 = Name == StringDecoder.sw(-2060329747);
-                    if (flag6)
+                    if (Name == StringDecoder.sw(-2060329747))
                     {
                         Top = 0;
                         // Placed right of the 70% column; Owner.Width 1200 gives Left 845.
-                        Left = (int)((double)Owner.Width * 0.7) + 5;
+                        Left = (int)(Owner.Width * 0.7) + 5;
                     }
-                    bool flag7 = Name == StringDecoder.sw(-2060336357);
-                    if (flag7)
+                    if (Name == StringDecoder.sw(-2060336357))
                     {
                         // Owner.Height 1000 and Width 1200 give Top 405 and Left 845.
-                        Top = (int)((double)Owner.Height * 0.4) + 5;
-                        Left = (int)((double)Owner.Width * 0.7) + 5;
+                        Top = (int)(Owner.Height * 0.4) + 5;
+                        Left = (int)(Owner.Width * 0.7) + 5;
                     }
                 }
             }
@@ -176,38 +163,29 @@ public class BaseForm : System.Windows.Forms.Form
     /// </summary>
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
-        bool flag = keyData == Keys.Escape;
-        bool result;
-        if (flag)
+        if (keyData == Keys.Escape)
         {
             SaveLayout();
-            bool flag2 = Name == StringDecoder.sw(-2060331124) || Name == StringDecoder.sw(-2060336383) || Name == StringDecoder.sw(-2060336329) || Name == StringDecoder.sw(-2060336346);
-            if (flag2)
+            if (Name == StringDecoder.sw(-2060331124) || Name == StringDecoder.sw(-2060336383) || Name == StringDecoder.sw(-2060336329) || Name == StringDecoder.sw(-2060336346))
             {
                 Close();
-                result = true;
-                return result;
+                return true;
             }
-            bool flag3 = Name == StringDecoder.sw(-2060329782) || Name == StringDecoder.sw(-2060329736);
-            if (flag3)
+            if (Name == StringDecoder.sw(-2060329782) || Name == StringDecoder.sw(-2060329736))
             {
                 // For these windows Esc is handled normally, so they stay visible.
-                result = base.ProcessCmdKey(ref msg, keyData);
-                return result;
+                return base.ProcessCmdKey(ref msg, keyData);
             }
-            object obj = SyncLock;
-            lock (obj)
+            lock (SyncLock)
             {
                 Hide();
             }
-            result = true;
-            return result;
+            return true;
         }
         else
         {
-            result = base.ProcessCmdKey(ref msg, keyData);
+            return base.ProcessCmdKey(ref msg, keyData);
         }
-        return result;
     }
 
     /// <summary>
@@ -216,13 +194,10 @@ public class BaseForm : System.Windows.Forms.Form
     /// </summary>
     protected void ApplyInputState(TextBox textBox, System.Windows.Forms.Button button)
     {
-        bool flag = textBox != null;
-        if (flag)
+        if (textBox != null)
         {
             string text = AppState.inputState;
-            string text2 = text;
-            bool flag2 = text2 == StringDecoder.sw(-2060336304) || text2 == StringDecoder.sw(-2060336296);
-            if (flag2)
+            if (text == StringDecoder.sw(-2060336304) || text == StringDecoder.sw(-2060336296))
             {
                 // These states show AppState.savedText and lock editing.
                 textBox.Text = AppState.savedText;
@@ -230,16 +205,14 @@ public class BaseForm : System.Windows.Forms.Form
             }
             else
             {
-                bool flag3 = text2 == StringDecoder.sw(-2060331942) || text2 == StringDecoder.sw(-2060336320) || text2 == StringDecoder.sw(-2060336312);
-                if (flag3)
+                if (text == StringDecoder.sw(-2060331942) || text == StringDecoder.sw(-2060336320) || text == StringDecoder.sw(-2060336312))
                 {
                     // Editable states keep whatever text is already in the box.
                     textBox.ReadOnly = false;
                 }
                 else
                 {
-                    bool flag4 = text2 == StringDecoder.sw(-2060336272);
-                    if (flag4)
+                    if (text == StringDecoder.sw(-2060336272))
                     {
                         textBox.Text = string.Empty;
                         textBox.ReadOnly = true;
@@ -252,8 +225,7 @@ public class BaseForm : System.Windows.Forms.Form
                 }
             }
         }
-        bool flag5 = button != null;
-        if (flag5)
+        if (button != null)
         {
             // Either argument may be null; each part runs only for a non-null control.
             button.ForeColor = BuildConfig.bzu.ov;
@@ -267,8 +239,7 @@ public class BaseForm : System.Windows.Forms.Form
     /// </summary>
     private void BaseForm_Load(object sender, System.EventArgs e)
     {
-        bool visible = Visible;
-        if (visible)
+        if (Visible)
         {
             RestoreLayout();
         }
@@ -276,8 +247,7 @@ public class BaseForm : System.Windows.Forms.Form
 
     private void BaseForm_VisibleChanged(object sender, System.EventArgs e)
     {
-        bool flag = !Visible;
-        if (flag)
+        if (!Visible)
         {
             SaveLayout();
         }
