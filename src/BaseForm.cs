@@ -228,8 +228,8 @@ public class BaseForm : System.Windows.Forms.Form
         if (button != null)
         {
             // Either argument may be null; each part runs only for a non-null control.
-            button.ForeColor = BuildConfig.bzu.ov;
-            button.BackColor = BuildConfig.bzu.ou;
+            button.ForeColor = BuildConfig.ButtonColors.ForeColor;
+            button.BackColor = BuildConfig.ButtonColors.BackColor;
         }
     }
 

@@ -5,10 +5,10 @@ using System.Drawing;
 /// </summary>
 internal static class BuildConfig
 {
-    internal static class bzu
+    internal static class ButtonColors
     {
-        public static Color ov = SystemColors.ControlText;
+        public static Color ForeColor = SystemColors.ControlText;
 
-        public static Color ou = SystemColors.Control;
+        public static Color BackColor = SystemColors.Control;
     }
 }
