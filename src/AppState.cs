@@ -68,7 +68,7 @@ internal sealed class AppState
 
     public static Dictionary<string, LookupRule> pendingRules = new Dictionary<string, LookupRule>();
 
-    public static Dictionary<string, string> aliases = new System.Collections.Generic.Dictionary<string, string>();
+    public static Dictionary<string, string> aliases = new Dictionary<string, string>();
 
     /// <summary>
     /// Kept alongside aliases as the inverse map; both must be updated together or lookups in one

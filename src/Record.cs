@@ -16,7 +16,7 @@ public sealed class Record
 
     private string shortCode;
 
-    public System.DateTime Timestamp;
+    public DateTime Timestamp;
 
     public string Title;
 
