@@ -495,12 +495,12 @@ public sealed partial class MessageLogForm : BaseForm
         watStyle.Font = new Font("Courier New", newSize, FontStyle.Bold);
     }
 
-    private void watMain_Load(object sender, EventArgs e)
+    private void MessageLogForm_Load(object sender, EventArgs e)
     {
         this.SetNewActivePanel(messagesTab, messagesPanel);
     }
 
-    private void watMain_DoubleClick(object sender, MouseEventArgs e)
+    private void MessageGrid_MouseDoubleClick(object sender, MouseEventArgs e)
     {
         // check if it was on a cell
         lock (watHub)
@@ -571,7 +571,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void watMain_MouseClick(object sender, MouseEventArgs e)
+    private void MessageGrid_MouseClick(object sender, MouseEventArgs e)
     {
         // catch event click right mouse
         lock (watHub)
@@ -633,7 +633,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void watMain_KeyDown(object sender, KeyEventArgs e)
+    private void MessageGrid_KeyDown(object sender, KeyEventArgs e)
     {
         if (e.Control && e.KeyCode == Keys.C)
         {
@@ -668,17 +668,17 @@ public sealed partial class MessageLogForm : BaseForm
         panel.BringToFront();
     }
 
-    private void watOpen1_Click(object sender, EventArgs e)
+    private void messagesTab_Click(object sender, EventArgs e)
     {
         SetNewActivePanel(messagesTab, messagesPanel);
     }
 
-    private void watOpen2_Click(object sender, EventArgs e)
+    private void DetailsTab_Click(object sender, EventArgs e)
     {
         SetNewActivePanel(DetailsTab, detailsPanel);
     }
 
-    private void watOpen3_Click(object sender, EventArgs e)
+    private void TreeTab_Click(object sender, EventArgs e)
     {
         SetNewActivePanel(TreeTab, treePanel);
 
@@ -712,7 +712,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void watSource_AfterSelect(object sender, TreeViewEventArgs e)
+    private void categoryTree_AfterSelect(object sender, TreeViewEventArgs e)
     {
         CategoryGrid.Rows.Count = 0;
         TreeNode SelectedNode = this.categoryTree.SelectedNode;
@@ -751,7 +751,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void watMain_MouseDown(object sender, MouseEventArgs e)
+    private void headerPanel_MouseDown(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left)
         {
@@ -760,7 +760,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void watMain_MouseMove(object sender, MouseEventArgs e)
+    private void sizer_MouseMove(object sender, MouseEventArgs e)
     {
         Panel watPanel = (Panel)sender;
 
@@ -784,7 +784,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void watPanel_MouseDown(object sender, MouseEventArgs e)
+    private void sizer_MouseDown(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left)
         {
@@ -794,7 +794,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void watMain_MouseUp(object sender, MouseEventArgs e)
+    private void sizer_MouseUp(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left)
         {
@@ -802,7 +802,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void Main_Activated(object sender, EventArgs e)
+    private void MessageLogForm_Activated(object sender, EventArgs e)
     {
         rightSizer.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
         leftSizer.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
@@ -810,7 +810,7 @@ public sealed partial class MessageLogForm : BaseForm
         bottomSizer.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
     }
 
-    private void watTotal_MouseClick(object sender, MouseEventArgs e)
+    private void linkGrid_MouseClick(object sender, MouseEventArgs e)
     {
         C1FlexGrid target = (C1FlexGrid)sender;
         try
@@ -848,7 +848,7 @@ public sealed partial class MessageLogForm : BaseForm
         }
     }
 
-    private void watTotal_MouseMove(object sender, MouseEventArgs e)
+    private void linkGrid_MouseMove(object sender, MouseEventArgs e)
     {
         try
         {
@@ -884,7 +884,7 @@ public sealed partial class MessageLogForm : BaseForm
         catch (Exception) { }
     }
 
-    private void watMain_CellChanged(object sender, EventArgs e)
+    private void MessageGrid_CellChanged(object sender, EventArgs e)
     {
 
     }
@@ -902,7 +902,7 @@ public sealed partial class MessageLogForm : BaseForm
         watScroll = !watScroll;
     }
 
-    private void Main_Deactivate(object sender, EventArgs e)
+    private void MessageLogForm_Deactivate(object sender, EventArgs e)
     {
         rightSizer.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
         leftSizer.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
@@ -974,9 +974,9 @@ public sealed partial class MessageLogForm : BaseForm
         this.MessageGrid.Size = new Size(749, 109);
         this.MessageGrid.Styles = new CellStyleCollection(resources.GetString(StringDecoder.Decode(-2060369648)));
         this.MessageGrid.TabIndex = 2;
-        this.MessageGrid.MouseClick += new MouseEventHandler(this.watMain_MouseClick);
-        this.MessageGrid.MouseDoubleClick += new MouseEventHandler(this.watMain_DoubleClick);
-        this.MessageGrid.KeyDown += new KeyEventHandler(this.watMain_KeyDown);
+        this.MessageGrid.MouseClick += new MouseEventHandler(this.MessageGrid_MouseClick);
+        this.MessageGrid.MouseDoubleClick += new MouseEventHandler(this.MessageGrid_MouseDoubleClick);
+        this.MessageGrid.KeyDown += new KeyEventHandler(this.MessageGrid_KeyDown);
         // 
         // DetailGrid
         // 
@@ -1002,8 +1002,8 @@ public sealed partial class MessageLogForm : BaseForm
         this.DetailGrid.Styles = new CellStyleCollection(resources.GetString(StringDecoder.Decode(-2060369556)));
         this.DetailGrid.TabIndex = 3;
         this.DetailGrid.Tree.Column = 4;
-        this.DetailGrid.MouseClick += new MouseEventHandler(this.watTotal_MouseClick);
-        this.DetailGrid.MouseMove += new MouseEventHandler(this.watTotal_MouseMove);
+        this.DetailGrid.MouseClick += new MouseEventHandler(this.linkGrid_MouseClick);
+        this.DetailGrid.MouseMove += new MouseEventHandler(this.linkGrid_MouseMove);
         // 
         // headerPanel
         // 
@@ -1018,7 +1018,7 @@ public sealed partial class MessageLogForm : BaseForm
         this.headerPanel.Name = StringDecoder.Decode(-2060324794);
         this.headerPanel.Size = new Size(808, 25);
         this.headerPanel.TabIndex = 3;
-        this.headerPanel.MouseDown += new MouseEventHandler(this.watMain_MouseDown);
+        this.headerPanel.MouseDown += new MouseEventHandler(this.headerPanel_MouseDown);
         // 
         // scrollLabel
         // 
@@ -1053,7 +1053,7 @@ public sealed partial class MessageLogForm : BaseForm
         this.TreeTab.TabIndex = 6;
         this.TreeTab.Text = StringDecoder.Decode(-2060369456);
         this.TreeTab.TextAlign = ContentAlignment.MiddleCenter;
-        this.TreeTab.Click += new EventHandler(this.watOpen3_Click);
+        this.TreeTab.Click += new EventHandler(this.TreeTab_Click);
         // 
         // DetailsTab
         // 
@@ -1065,7 +1065,7 @@ public sealed partial class MessageLogForm : BaseForm
         this.DetailsTab.TabIndex = 5;
         this.DetailsTab.Text = StringDecoder.Decode(-2060369417);
         this.DetailsTab.TextAlign = ContentAlignment.MiddleCenter;
-        this.DetailsTab.Click += new EventHandler(this.watOpen2_Click);
+        this.DetailsTab.Click += new EventHandler(this.DetailsTab_Click);
         // 
         // messagesTab
         // 
@@ -1077,7 +1077,7 @@ public sealed partial class MessageLogForm : BaseForm
         this.messagesTab.TabIndex = 4;
         this.messagesTab.Text = StringDecoder.Decode(-2060350812);
         this.messagesTab.TextAlign = ContentAlignment.MiddleCenter;
-        this.messagesTab.Click += new EventHandler(this.watOpen1_Click);
+        this.messagesTab.Click += new EventHandler(this.messagesTab_Click);
         // 
         // messagesPanel
         // 
@@ -1126,8 +1126,8 @@ public sealed partial class MessageLogForm : BaseForm
         this.CategoryGrid.Styles = new CellStyleCollection(resources.GetString(StringDecoder.Decode(-2060368112)));
         this.CategoryGrid.TabIndex = 4;
         this.CategoryGrid.Tree.Column = 4;
-        this.CategoryGrid.MouseClick += new MouseEventHandler(this.watTotal_MouseClick);
-        this.CategoryGrid.MouseMove += new MouseEventHandler(this.watTotal_MouseMove);
+        this.CategoryGrid.MouseClick += new MouseEventHandler(this.linkGrid_MouseClick);
+        this.CategoryGrid.MouseMove += new MouseEventHandler(this.linkGrid_MouseMove);
         // 
         // categoryTree
         // 
@@ -1147,7 +1147,7 @@ public sealed partial class MessageLogForm : BaseForm
         this.categoryTree.Nodes.AddRange(new TreeNode[] { treeNode5 });
         this.categoryTree.Size = new Size(150, 116);
         this.categoryTree.TabIndex = 0;
-        this.categoryTree.AfterSelect += new TreeViewEventHandler(this.watSource_AfterSelect);
+        this.categoryTree.AfterSelect += new TreeViewEventHandler(this.categoryTree_AfterSelect);
         // 
         // rightSizer
         // 
@@ -1159,9 +1159,9 @@ public sealed partial class MessageLogForm : BaseForm
         this.rightSizer.Size = new Size(5, 144);
         this.rightSizer.TabIndex = 6;
         this.rightSizer.Tag = StringDecoder.Decode(-2060347602);
-        this.rightSizer.MouseDown += new MouseEventHandler(this.watPanel_MouseDown);
-        this.rightSizer.MouseMove += new MouseEventHandler(this.watMain_MouseMove);
-        this.rightSizer.MouseUp += new MouseEventHandler(this.watMain_MouseUp);
+        this.rightSizer.MouseDown += new MouseEventHandler(this.sizer_MouseDown);
+        this.rightSizer.MouseMove += new MouseEventHandler(this.sizer_MouseMove);
+        this.rightSizer.MouseUp += new MouseEventHandler(this.sizer_MouseUp);
         // 
         // leftSizer
         // 
@@ -1173,9 +1173,9 @@ public sealed partial class MessageLogForm : BaseForm
         this.leftSizer.Size = new Size(5, 144);
         this.leftSizer.TabIndex = 7;
         this.leftSizer.Tag = StringDecoder.Decode(-2060342190);
-        this.leftSizer.MouseDown += new MouseEventHandler(this.watPanel_MouseDown);
-        this.leftSizer.MouseMove += new MouseEventHandler(this.watMain_MouseMove);
-        this.leftSizer.MouseUp += new MouseEventHandler(this.watMain_MouseUp);
+        this.leftSizer.MouseDown += new MouseEventHandler(this.sizer_MouseDown);
+        this.leftSizer.MouseMove += new MouseEventHandler(this.sizer_MouseMove);
+        this.leftSizer.MouseUp += new MouseEventHandler(this.sizer_MouseUp);
         // 
         // bottomSizer
         // 
@@ -1188,9 +1188,9 @@ public sealed partial class MessageLogForm : BaseForm
         this.bottomSizer.Size = new Size(818, 5);
         this.bottomSizer.TabIndex = 8;
         this.bottomSizer.Tag = StringDecoder.Decode(-2060341542);
-        this.bottomSizer.MouseDown += new MouseEventHandler(this.watPanel_MouseDown);
-        this.bottomSizer.MouseMove += new MouseEventHandler(this.watMain_MouseMove);
-        this.bottomSizer.MouseUp += new MouseEventHandler(this.watMain_MouseUp);
+        this.bottomSizer.MouseDown += new MouseEventHandler(this.sizer_MouseDown);
+        this.bottomSizer.MouseMove += new MouseEventHandler(this.sizer_MouseMove);
+        this.bottomSizer.MouseUp += new MouseEventHandler(this.sizer_MouseUp);
         // 
         // MessageLogForm
         // 
@@ -1207,9 +1207,9 @@ public sealed partial class MessageLogForm : BaseForm
         this.FormBorderStyle = FormBorderStyle.None;
         this.Name = StringDecoder.Decode(-2060329736);
         this.Text = StringDecoder.Decode(-2060350812);
-        this.Activated += new EventHandler(this.Main_Activated);
-        this.Deactivate += new EventHandler(this.Main_Deactivate);
-        this.Load += new EventHandler(this.watMain_Load);
+        this.Activated += new EventHandler(this.MessageLogForm_Activated);
+        this.Deactivate += new EventHandler(this.MessageLogForm_Deactivate);
+        this.Load += new EventHandler(this.MessageLogForm_Load);
         ((System.ComponentModel.ISupportInitialize)(this.MessageGrid)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.DetailGrid)).EndInit();
         this.headerPanel.ResumeLayout(false);
