@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-public class JobTests
+public class VtradeTests
 {
     internal static void Pump(Func<bool> done)
     {
@@ -183,13 +183,13 @@ public class DetailGridTests
     [Fact]
     public void FillMessageGridSkipsABadMessageAndQueuesAPriorityTicker()
     {
-        MessageLogForm log = JobTests.NewLog(new MainForm());
+        MessageLogForm log = VtradeTests.NewLog(new MainForm());
         log.FillMessageGrid("m|not base64|9");
         Assert.Equal(2, log.DetailGrid.Rows.Count);
         MainForm.CurrentUser.Clear();
-        log.FillMessageGrid(JobTests.Detail("No", 0));
+        log.FillMessageGrid(VtradeTests.Detail("No", 0));
         Assert.Empty(MainForm.CurrentUser);
-        log.FillMessageGrid(JobTests.Detail("No", 5));
+        log.FillMessageGrid(VtradeTests.Detail("No", 5));
         Assert.Equal(new[] { "ABC", "2026-12-24 10:15" }, MainForm.CurrentUser.Dequeue());
         log.Close();
     }
@@ -197,8 +197,8 @@ public class DetailGridTests
     [Fact]
     public void ADesessionReportAddsItsNewsRow()
     {
-        MessageLogForm log = JobTests.NewLog(new MainForm());
-        log.FillMessageGrid(JobTests.Detail("[DC]x", 0, "1|2", "\ns-2060332843<>v\nDESK_CODE<>d\nCOALITION<>c\nST<>1\nRT<>2"));
+        MessageLogForm log = VtradeTests.NewLog(new MainForm());
+        log.FillMessageGrid(VtradeTests.Detail("[DC]x", 0, "1|2", "\ns-2060332843<>v\nDESK_CODE<>d\nCOALITION<>c\nST<>1\nRT<>2"));
         string news = "TTS_NEWSs-2060362272CURRENT DESESSION - [v][d] ->[c] [ST:1] [RT:2]";
         Assert.Contains(news, Enumerable.Range(0, log.DetailGrid.Rows.Count).Select(r => log.DetailGrid[r, 0]));
         log.Close();
@@ -207,14 +207,14 @@ public class DetailGridTests
     [Fact]
     public void AClickOnALinkCellOnlyStartsAPathAndLogsAFailedStart()
     {
-        MessageLogForm log = JobTests.NewLog(new MainForm());
-        JobTests.Raise(log.DetailsTab, "OnClick", EventArgs.Empty);
-        log.FillMessageGrid(JobTests.Detail("No", 0, "x/s-2060369406|s-2060369406"));
+        MessageLogForm log = VtradeTests.NewLog(new MainForm());
+        VtradeTests.Raise(log.DetailsTab, "OnClick", EventArgs.Empty);
+        log.FillMessageGrid(VtradeTests.Detail("No", 0, "x/s-2060369406|s-2060369406"));
         C1.Win.C1FlexGrid.C1FlexGrid grid = log.DetailGrid;
         int x = grid.Cols[0].Width + grid.Cols[1].Width;
-        JobTests.Raise(grid, "OnMouseClick", JobTests.At(MouseButtons.Left, x + grid.Cols[2].Width + 2, 3));
+        VtradeTests.Raise(grid, "OnMouseClick", VtradeTests.At(MouseButtons.Left, x + grid.Cols[2].Width + 2, 3));
         Assert.False(System.IO.File.Exists("Vtrade.log"));
-        JobTests.Raise(grid, "OnMouseClick", JobTests.At(MouseButtons.Left, x + 2, 3));
+        VtradeTests.Raise(grid, "OnMouseClick", VtradeTests.At(MouseButtons.Left, x + 2, 3));
         Assert.Contains("[s-2060369319]", System.IO.File.ReadAllText("Vtrade.log"));
         log.Close();
     }
@@ -223,9 +223,9 @@ public class DetailGridTests
     public void TheTreeTabListsReportRecordsByCategoryAndDate()
     {
         RecordStore.Records.Clear();
-        MessageLogForm log = JobTests.NewLog(new MainForm());
-        log.FillMessageGrid(JobTests.Detail("Yes", 0));
-        JobTests.Raise(log.TreeTab, "OnClick", EventArgs.Empty);
+        MessageLogForm log = VtradeTests.NewLog(new MainForm());
+        log.FillMessageGrid(VtradeTests.Detail("Yes", 0));
+        VtradeTests.Raise(log.TreeTab, "OnClick", EventArgs.Empty);
         TreeView tree = (TreeView)log.Controls.Find("s-2060368115", true)[0];
         tree.SelectedNode = tree.Nodes["s-2060369094"].Nodes["s-2060331107"].Nodes["2026-12-24 10:15"];
         Assert.Equal(1, log.CategoryGrid.Rows.Count);
@@ -240,18 +240,18 @@ public class MessageRuleTests
     [Fact]
     public void StatusRowsFollowTheCapsAndScrollSettings()
     {
-        MessageLogForm log = JobTests.NewLog(new MainForm());
+        MessageLogForm log = VtradeTests.NewLog(new MainForm());
         try
         {
             Vtrade.Properties.Settings.Default.MessageShowCaps = false;
             log.EnqueueMessage(new PacketMessage { Kind = 2, Parts = new[] { "", "K|x" } });
             log.EnqueueMessage(new PacketMessage { Kind = 3, Text = "Head" });
-            JobTests.Pump(() => log.MessageGrid.Rows.Count == 1);
+            VtradeTests.Pump(() => log.MessageGrid.Rows.Count == 1);
             Assert.Equal("Head", log.MessageGrid[0, 1]);
             Vtrade.Properties.Settings.Default.MessageShowCaps = true;
             Vtrade.Properties.Settings.Default.MessageScrollup = true;
             log.EnqueueMessage(new PacketMessage { Kind = 2, Parts = new[] { "s-2060351662", " K |x" } });
-            JobTests.Pump(() => log.MessageGrid.Rows.Count == 2);
+            VtradeTests.Pump(() => log.MessageGrid.Rows.Count == 2);
             Assert.Equal("DCURRENT DESESSION  K x", log.MessageGrid[0, 1]);
         }
         finally
@@ -269,28 +269,28 @@ public class MessageRuleTests
         int port = server.Port;
         server.Stop();
         Vtrade.Properties.Settings.Default.ProfitServerPort = port;
-        MessageLogForm log = JobTests.NewLog(new MainForm());
+        MessageLogForm log = VtradeTests.NewLog(new MainForm());
         C1.Win.C1FlexGrid.C1FlexGrid grid = log.MessageGrid;
         log.EnqueueMessage(new PacketMessage { Kind = 2, Parts = new[] { "", "ABC|y" } });
-        log.EnqueueMessage(new PacketMessage { Kind = 1, Text = JobTests.Detail("No", 0), Parts = Enumerable.Range(0, 18).Select(i => i == 16 ? "s-2060325637" : i.ToString()).ToArray() });
-        JobTests.Pump(() => grid.Rows.Count == 2);
+        log.EnqueueMessage(new PacketMessage { Kind = 1, Text = VtradeTests.Detail("No", 0), Parts = Enumerable.Range(0, 18).Select(i => i == 16 ? "s-2060325637" : i.ToString()).ToArray() });
+        VtradeTests.Pump(() => grid.Rows.Count == 2);
         int row1 = grid.Rows.MinSize * 3 / 2, row0 = grid.Rows.MinSize / 2;
         try
         {
             AppState.userName = "support";
-            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row0));
+            VtradeTests.Raise(grid, "OnMouseDoubleClick", VtradeTests.At(MouseButtons.Left, 10, row0));
             AppState.userName = null;
-            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row1));
+            VtradeTests.Raise(grid, "OnMouseDoubleClick", VtradeTests.At(MouseButtons.Left, 10, row1));
             AppState.inputState = "s-2060336272";
-            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row0));
+            VtradeTests.Raise(grid, "OnMouseDoubleClick", VtradeTests.At(MouseButtons.Left, 10, row0));
             Assert.False(System.IO.File.Exists("Vtrade.log"));
             AppState.inputState = string.Empty;
-            JobTests.Raise(grid, "OnMouseDoubleClick", JobTests.At(MouseButtons.Left, 10, row0));
+            VtradeTests.Raise(grid, "OnMouseDoubleClick", VtradeTests.At(MouseButtons.Left, 10, row0));
             Assert.Contains("[ProcessMessages]", System.IO.File.ReadAllText("Vtrade.log"));
             server = new TradingServer(port);
             server.Start();
-            JobTests.Raise(grid, "OnMouseClick", JobTests.At(MouseButtons.Right, 10, row1));
-            JobTests.Pump(() => server.Received.Count == 2);
+            VtradeTests.Raise(grid, "OnMouseClick", VtradeTests.At(MouseButtons.Right, 10, row1));
+            VtradeTests.Pump(() => server.Received.Count == 2);
             Assert.StartsWith("s-2060331942\tABC\t", server.Received[0]);
             Assert.StartsWith("s-2060330717\t12\t15\ts-2060324174\ts-2060330136\t", server.Received[1]);
         }
