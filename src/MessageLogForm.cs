@@ -48,7 +48,7 @@ public sealed partial class MessageLogForm : BaseForm
     [DllImport("user32.dll")]
     public static extern int SendMessage(IntPtr hWnd, 
     int Msg, int wParam, int lParam);
-    [System.Runtime.InteropServices.DllImportAttribute("user32.dll")]
+    [DllImport("user32.dll")]
     public static extern bool ReleaseCapture();
 
     public MessageLogForm(MainForm owner)
