@@ -23,10 +23,6 @@ internal sealed class AppState
 
     public static string sessionToken;
 
-    public AppState()
-    {
-    }
-
     /// <summary>
     /// Compared against fixed values in BaseForm.ApplyInputState to decide whether input boxes are
     /// editable.

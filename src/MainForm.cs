@@ -111,20 +111,12 @@ public sealed partial class MainForm : Form
         /// Untyped and may be left null, so readers must check it and cast it.
         /// </summary>
         public object State;
-
-        public FormContext()
-        {
-        }
     }
 
     private sealed class FormTextContext
     {
         public MainForm FormRef;
         public string Text;
-
-        public FormTextContext()
-        {
-        }
     }
 
     /// <summary>
@@ -138,20 +130,12 @@ public sealed partial class MainForm : Form
         public double StartValue;
         public double EndValue;
         public double StepValue;
-
-        public LayoutContext()
-        {
-        }
     }
 
     private sealed class LabelContext
     {
         public string Label;
         public MainForm Owner;
-
-        public LabelContext()
-        {
-        }
     }
 
     /// <summary>

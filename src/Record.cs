@@ -42,10 +42,6 @@ public sealed class Record
 
     public string Reference;
 
-    public Record()
-    {
-    }
-
     /// <summary>
     /// Fills the fields from key/value pairs (TICKER the title, ACTIVATE_DATE the time and the date
     /// text in Author, KPIS the url, any other field by its name in capitals), then adds the record

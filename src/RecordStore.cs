@@ -5,10 +5,6 @@ using System.Collections.Generic;
 /// </summary>
 public sealed class RecordStore
 {
-    public RecordStore()
-    {
-    }
-
     /// <summary>
     /// List&lt;T&gt; is not thread-safe; sorting by time uses RecordTimeComparer.
     /// </summary>

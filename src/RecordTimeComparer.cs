@@ -7,10 +7,6 @@ using System.Collections.Generic;
 /// </summary>
 public sealed class RecordTimeComparer : IComparer<Record>
 {
-    public RecordTimeComparer()
-    {
-    }
-
     /// <summary>
     /// Null records are not handled; a null argument throws NullReferenceException.
     /// </summary>
